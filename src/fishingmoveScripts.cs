@@ -401,6 +401,10 @@ public class fishingmoveScripts : MonoBehaviour {
 		else 
 			{
 				GlovalScripts.megaBend_Fishing_Stick_Angle = Mathf.Lerp(GlovalScripts.megaBend_Fishing_Stick_Angle, 10f, Time.deltaTime * 10f);
+				// Letting go of the charged button casts.
+				if (!GlovalScripts.ThrowBoolFlag && throw_Bar_Slider.value > 0f) {
+				GlovalScripts.ThrowBoolFlag = true;
+				}
 			}
 		
 		if (firstDownFlag && GlovalScripts.ThrowBoolFlag) 
