@@ -7,7 +7,7 @@ public class RoundTests
 	const float Frame = 1f / Host.FramesPerSecond;
 	readonly Host host = new Host();
 	fishingmoveScripts round { get { return host.round; } }
-	bool bitten { get { return round.fish_power_slider.gameObject.activeSelf || round.sussece_falg; } }
+	bool bitten { get { return round.fish_power_slider.gameObject.activeSelf; } }
 
 	void Cast()
 	{
