@@ -71,7 +71,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public override string ToString() { return $"({x:0.00}, {y:0.00}, {z:0.00})"; }
 	}
 
 	// Holds the rotation as Euler angles, which is all the scripts set and read.
