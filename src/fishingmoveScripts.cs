@@ -554,8 +554,14 @@ public class fishingmoveScripts : MonoBehaviour {
 				   } else if (Skill_Bar_Slider.value != 1f) {                 
 					Danger_Bar_Slider.value = Danger_Bar_Slider.value - Time.deltaTime * 0.3f + Random.Range(-2,2) * 0.01f; 
 				   } 
-				   // Fish power recovers at 0.02 × fish_JonRu per second while not reeling.
+				   if (Danger_Bar_Slider.value <= 0.98f) {
+					overload_time = 0f;
+				   }
+				   // Fish power recovers at 0.02 × fish_JonRu per second while not reeling, up to full.
 				   fish_Power_Value = fish_Power_Value + Time.deltaTime * 0.02f * fish_JonRu;   
+				   if (fish_Power_Value > 1f) {
+					fish_Power_Value = 1f;
+				   }
 					fish_Var_sprite.spriteName = "R_3";
 					
 					if (MoveNearFarFalg) {
