@@ -263,7 +263,7 @@ public class fishingmoveScripts : MonoBehaviour {
 		
 		// While the fish is in the air the tension bar is held at 0.5 and the line is swapped for
 		// the rope. The fish rises toward y 4, and above y 1 the rotate phase starts.
-		if (fish_Jump_UP_Flag && !mission_failed_flag && !mission_failed_flag) {
+		if (fish_Jump_UP_Flag && !mission_failed_flag) {
 			skill_Fire.gameObject.SetActive(true);
 			skill_enable_flag = true;
 			speed_Sprite.gameObject.SetActive(true);
