@@ -4,7 +4,7 @@ using Xunit;
 // The scripts share static state, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs 1, 2 and 10 to 14: the window, the charge before the cast and the buttons.
+// The window, the charge before the cast and the buttons.
 public class ControlTests
 {
 	readonly Host host = new Host();

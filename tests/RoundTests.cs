@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// Jobs 3 to 9: the round from the cast on, played through the host as a player plays it.
+// The round from the cast on, played through the host as a player plays it.
 public class RoundTests
 {
 	const float Frame = 1f / Host.FramesPerSecond;
