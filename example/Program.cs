@@ -154,14 +154,13 @@ public class Host
 
 	public string Status()
 	{
-		var r = round;
-		var hook = r.transform.position;
+		var hook = round.transform.position;
 		return string.Format(CultureInfo.InvariantCulture,
 			"t={0:0.00}s scene={1} timeScale={2} power={3:0.00} distance={4} cast={5} hook y={6:0.00} z={7:0.00} fishPower={8} {9:0.00} tension={10:0.00} skill={11:0.00} bend={12:0.00} failed={13} catch={14} window={15}x{16} fullScreen={17}",
-			frames / FramesPerSecond, Application.loadedLevelName, Time.timeScale, r.throw_Bar_Slider.value, r.meter_uiLabel.text,
-			GlovalScripts.ThrowBoolFlag, hook.y, hook.z, r.fish_power_slider.gameObject.activeSelf ? "shown" : "hidden", r.fish_power_slider.value,
-			r.Danger_Bar_Slider.value, r.Skill_Bar_Slider.value, GlovalScripts.megaBend_Fishing_Stick_Angle,
-			r.faild_panel.activeSelf, r.show_fishing_gameObj.activeSelf, Screen.width, Screen.height, Screen.fullScreen);
+			frames / FramesPerSecond, Application.loadedLevelName, Time.timeScale, round.throw_Bar_Slider.value, round.meter_uiLabel.text,
+			GlovalScripts.ThrowBoolFlag, hook.y, hook.z, round.fish_power_slider.gameObject.activeSelf ? "shown" : "hidden", round.fish_power_slider.value,
+			round.Danger_Bar_Slider.value, round.Skill_Bar_Slider.value, GlovalScripts.megaBend_Fishing_Stick_Angle,
+			round.faild_panel.activeSelf, round.show_fishing_gameObj.activeSelf, Screen.width, Screen.height, Screen.fullScreen);
 	}
 
 	static void Main()
